@@ -19,15 +19,11 @@ public class Battle : MonoBehaviour
     public GameObject Enemycount2;
     public Enemy2 enemy2;
 
-    /// <summary>
-    /// All three lookups read the Enemycount object, so enemy1 and enemy2 are set only if that same
-    /// object carries those components.
-    /// </summary>
     public void Start()
     {
         enemy = Enemycount.GetComponent<Enemy>();
-        enemy1 = Enemycount.GetComponent<Enemy1>();
-        enemy2 = Enemycount.GetComponent<Enemy2>();
+        enemy1 = Enemycount1.GetComponent<Enemy1>();
+        enemy2 = Enemycount2.GetComponent<Enemy2>();
         
     }
 
