@@ -30,17 +30,20 @@ public class Enemy1 : MonoBehaviour
         animator = GetComponent<Animator>();
     }
     /// <summary>
-    /// Any trigger contact starts the attack, not only the player's, unlike Enemy.
+    /// Only the player's trigger contact starts the attack, as in Enemy.
     /// </summary>
     void OnTriggerEnter2D(Collider2D other)
     {
-        isattack = true;
+        if(other.gameObject.GetComponent<Player>() != null )
+        {
+            isattack = true;
             // Strictly greater: a tie leaves this enemy alive.
             if (Player.Playercount > Enemycount1) //Enemycount는 설정값 = int
             {
                 StartCoroutine(WaitForIt());
                 //몹이 몇초동안 기다렸다가 죽게함
             }
+        }
     }
     
     IEnumerator WaitForIt()

@@ -28,11 +28,12 @@ public class Enemy2 : MonoBehaviour
         animator = GetComponent<Animator>();
     }
     /// <summary>
-    /// Reacts to any collider entering, not just the player.
+    /// Reacts only to the player's collider entering, as Enemy does.
     /// </summary>
     void OnTriggerEnter2D(Collider2D other)
     {
-       
+        if(other.gameObject.GetComponent<Player>() != null )
+        {
             isattack = true;
             // Strictly greater: at equal counts this enemy does not die.
             if (Player.Playercount > Enemycount2) //Enemycount는 설정값 = int
@@ -40,7 +41,7 @@ public class Enemy2 : MonoBehaviour
                 StartCoroutine(WaitForIt());
                 //몹이 몇초동안 기다렸다가 죽게함
             }
-       
+        }
     }
     
     
